@@ -121,7 +121,7 @@ namespace RunUo_Exporter
                                     }
                                     else
                                     {
-                                        if ( b.Param != 0 )
+                                        if ( b.Param != 0 && !switches.Contains(b.Param) )
                                         { switches.Add(b.Param); }
 
                                         int param2 = (int)b.Param;

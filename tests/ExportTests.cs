@@ -172,6 +172,7 @@ namespace Tests
         [Fact]
         public void IntStyleUsesIdsAndIntCasesAndRunUo2DefinesItsSymbol()
         {
+            designer.Stacks.Add(new GroupElement(new ButtonElement { Name = "Also Okay", ButtonType = ButtonTypeEnum.Reply, Param = 1 }));
             string script = Generate(dialog => dialog.SaveTypeFile.Checked = true, intStyle: true, version2: true);
 
             AssertHolds(script,
@@ -182,6 +183,7 @@ namespace Tests
                 "AddRadio(80, 170, 208, 209, false, 8);",
                 "case 0:",
                 "case 1:");
+            Assert.Single(script.Split(new[] { "case 1:" }, StringSplitOptions.None).Skip(1));
             Assert.DoesNotContain("//#define", script);
             Assert.DoesNotContain("Buttons", script);
         }
