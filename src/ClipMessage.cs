@@ -84,9 +84,9 @@ namespace RunUo_Exporter
 			this.AutoScaleDimensions = new SizeF(6f, 13f);
 			this.AutoScaleMode = AutoScaleMode.Font;
 			this.ClientSize = new Size(248, 85);
-			this.Controls.Add((Control)this.DontShow_Checkbox);
-			this.Controls.Add((Control)this.Message_Label);
-			this.Controls.Add((Control)this.Ok_Button);
+			this.Controls.Add(this.DontShow_Checkbox);
+			this.Controls.Add(this.Message_Label);
+			this.Controls.Add(this.Ok_Button);
 			this.Cursor = Cursors.Hand;
 			this.FormBorderStyle = FormBorderStyle.Fixed3D;
 			this.MaximizeBox = false;

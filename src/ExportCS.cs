@@ -86,7 +86,7 @@ namespace RunUo_Exporter
                                     {
                                         ar = String.Format("AddRadio({0}, {1}, {2}, {3}, {4}, (int)Buttons.{5});", a.GetAbsolutePosition().X, a.GetAbsolutePosition().Y, a.UnCheckedID, a.CheckedID, a.Checked.ToString().ToLower(), a.Name.Replace(" ", ""));
 
-                                        builds.Add(((BaseElement)a).Name.Replace(" ", ""));
+                                        builds.Add(a.Name.Replace(" ", ""));
                                     }
 
                                     list.Add(ar);
@@ -104,7 +104,7 @@ namespace RunUo_Exporter
                                     {
                                         ch = String.Format("AddCheck({0}, {1}, {2}, {3}, {4}, (int)Buttons.{5});", c.GetAbsolutePosition().X, c.GetAbsolutePosition().Y, c.UnCheckedID, c.CheckedID, c.Checked.ToString().ToLower(), c.Name.Replace(" ", ""));
 
-                                        builds.Add(((BaseElement)c).Name.Replace(" ", ""));
+                                        builds.Add(c.Name.Replace(" ", ""));
                                     }
 
                                     list.Add(ch);
@@ -117,7 +117,7 @@ namespace RunUo_Exporter
 
                                     if ( b.ButtonType == ButtonTypeEnum.Page )
                                     {
-                                        button = (int)b.Param;
+                                        button = b.Param;
                                     }
                                     else
                                     {
@@ -132,7 +132,7 @@ namespace RunUo_Exporter
                                     {
                                         string indentCode = b.Code.ToString();
 
-                                        exInputControl.Add(((BaseElement)b).Name, indentCode);
+                                        exInputControl.Add(b.Name, indentCode);
                                     }
 
                                     if ( IntStyle )
@@ -141,9 +141,9 @@ namespace RunUo_Exporter
                                     }
                                     else
                                     {
-                                        bu = String.Format("AddButton({0}, {1}, {2}, {3}, (int)Buttons.{4}, {5}, {6});", b.GetAbsolutePosition().X, b.GetAbsolutePosition().Y, b.NormalID, b.PressedID, ((BaseElement)b).Name.Replace(" ", ""), (b.ButtonType == ButtonTypeEnum.Page ? "GumpButtonType.Page" : "GumpButtonType.Reply"), button);
+                                        bu = String.Format("AddButton({0}, {1}, {2}, {3}, (int)Buttons.{4}, {5}, {6});", b.GetAbsolutePosition().X, b.GetAbsolutePosition().Y, b.NormalID, b.PressedID, b.Name.Replace(" ", ""), (b.ButtonType == ButtonTypeEnum.Page ? "GumpButtonType.Page" : "GumpButtonType.Reply"), button);
 
-                                        builds.Add(((BaseElement)b).Name.Replace(" ", ""));
+                                        builds.Add(b.Name.Replace(" ", ""));
                                     }
                                     list.Add(bu);
 
