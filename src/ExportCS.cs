@@ -124,15 +124,12 @@ namespace RunUo_Exporter
                                         if ( b.Param != 0 && !switches.Contains(b.Param) )
                                         { switches.Add(b.Param); }
 
-                                        int param2 = (int)b.Param;
-                                        param = param2;
+                                        param = b.Param;
                                     }
 
                                     if ( b.Code != null && b.Code.Length > 0 )
                                     {
-                                        string indentCode = b.Code.ToString();
-
-                                        exInputControl.Add(b.Name, indentCode);
+                                        exInputControl.Add(b.Name, b.Code.ToString());
                                     }
 
                                     if ( IntStyle )
@@ -224,9 +221,7 @@ namespace RunUo_Exporter
 
                                     list.Add(te);
 
-                                    string re = "";
-
-                                    re = String.Format("TextRelay entry{0} = info.GetTextEntry({0});\r\n\t\t\tstring text{0} = (entry{0} == null ? \"\" : entry{0}.Text.Trim());\r\n", t.ID);
+                                    string re = String.Format("TextRelay entry{0} = info.GetTextEntry({0});\r\n\t\t\tstring text{0} = (entry{0} == null ? \"\" : entry{0}.Text.Trim());\r\n", t.ID);
 
                                     values.Add(re);
                                 }
