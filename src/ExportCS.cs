@@ -37,7 +37,7 @@ namespace RunUo_Exporter
                 List<int> switches = new List<int>();
                 switches.Add(0);
 
-				Dictionary<string, string> exInputControl = new Dictionary<string, string> ();
+				Dictionary<string, string> buttonCodes = new Dictionary<string, string> ();
 
                 if(m_OptionsMenu.ExtraOptions.Checked || m_OptionsMenu.SaveTypeFile.Checked)
                 {
@@ -129,7 +129,7 @@ namespace RunUo_Exporter
 
                                     if ( b.Code != null && b.Code.Length > 0 )
                                     {
-                                        exInputControl.Add(b.Name, b.Code.ToString());
+                                        buttonCodes.Add(b.Name, b.Code.ToString());
                                     }
 
                                     if ( IntStyle )
@@ -171,9 +171,9 @@ namespace RunUo_Exporter
                                 else if ( element is TiledElement )
                                 {
                                     TiledElement t = (TiledElement)element;
-                                    string g174t = String.Format("AddImageTiled({0}, {1}, {2}, {3}, {4});", t.GetAbsolutePosition().X, t.GetAbsolutePosition().Y, t.Width, t.Height, t.GumpID);
+                                    string ti = String.Format("AddImageTiled({0}, {1}, {2}, {3}, {4});", t.GetAbsolutePosition().X, t.GetAbsolutePosition().Y, t.Width, t.Height, t.GumpID);
 
-                                    list.Add(g174t);
+                                    list.Add(ti);
                                 }
                                 else if (element is ItemElement)
                                 {
@@ -201,9 +201,9 @@ namespace RunUo_Exporter
                                 else if ( element is LabelElement )
                                 {
                                     LabelElement l = (LabelElement)element;
-                                    string lLabEl = String.Format("AddLabel({0}, {1}, {2}, @\"{3}\");", l.GetAbsolutePosition().X, l.GetAbsolutePosition().Y, l.Hue, l.Text.Replace("\"", "\"\""));
+                                    string la = String.Format("AddLabel({0}, {1}, {2}, @\"{3}\");", l.GetAbsolutePosition().X, l.GetAbsolutePosition().Y, l.Hue, l.Text.Replace("\"", "\"\""));
 
-                                    list.Add(lLabEl);
+                                    list.Add(la);
                                 }
                                 else if ( element is TextEntryElement )
                                 {
@@ -273,7 +273,7 @@ namespace RunUo_Exporter
 
                 switches.Sort();
 
-                string cStrings = "";
+                string caseStrings = "";
 
                 string codePartBefore = "\r\n\t\t\t\t{\r\n\r\n\t\t\t\t\tbreak;\r\n\t\t\t\t}";
 
@@ -281,7 +281,7 @@ namespace RunUo_Exporter
                 {
                     foreach ( int i in switches )
                     {
-                        cStrings += String.Format("{1}{1}{1}{1}case {0}:{2}\r\n", i.ToString(), tab, codePartBefore);
+                        caseStrings += String.Format("{1}{1}{1}{1}case {0}:{2}\r\n", i.ToString(), tab, codePartBefore);
                     }
                 }
                 else
@@ -290,7 +290,7 @@ namespace RunUo_Exporter
                     {
                         foreach(string b in builds)
                         {
-                            cStrings += String.Format("{1}{1}{1}{1}case (int)Buttons.{0}:{2}\r\n", b, tab, codePartBefore);
+                            caseStrings += String.Format("{1}{1}{1}{1}case (int)Buttons.{0}:{2}\r\n", b, tab, codePartBefore);
                         }
                     }
                 }
@@ -307,20 +307,20 @@ namespace RunUo_Exporter
                 {
                     enumData = String.Format("{0}{0}public enum Buttons\r\n{0}{0}{{\r\n", tab);
 
-                    foreach(string bbb in builds)
+                    foreach(string b in builds)
                     {
-                        enumData += String.Format("{1}{1}{1}{0},\r\n", bbb, tab);
+                        enumData += String.Format("{1}{1}{1}{0},\r\n", b, tab);
                     }
                     enumData += String.Format("{0}{0}}}\r\n", tab);
                 }
 
                 if (Version_2)
                 {
-                    com = "";
+                    comment = "";
                 }
                 else
                 {
-                    com = "//";
+                    comment = "//";
                 }
 
                 if (m_OptionsMenu.SaveTypeFile.Checked)
@@ -332,9 +332,9 @@ namespace RunUo_Exporter
                         .Replace("{y_position}", m_OptionsMenu.Y.Text)
                         .Replace("{text_relays}", textValues)
                         .Replace("{gump_enums}", enumData)
-                        .Replace("{case_strings}", cStrings)
+                        .Replace("{case_strings}", caseStrings)
                         .Replace("{CommandName}", CommandName)
-                        .Replace("{comment}", com);
+                        .Replace("{comment}", comment);
                 }
                 else if (m_OptionsMenu.SaveTypeClip.Checked)
                 {
@@ -429,7 +429,7 @@ namespace RunUo_Exporter
             }
         }
 
-        private string com;
+        private string comment;
         private static string CSTemplate = @"
 //////////////////////////////////////////////////////////////////////
 // Automatically generated by Chris's GumpStudio and jpike's 
